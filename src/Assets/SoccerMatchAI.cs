@@ -176,14 +176,20 @@ namespace SoccerMatchAI
             __Internal.SetAssetsPath(path, length);
         }
 
+        // the native side keeps these pointers: keep the delegates alive as long
+        static ReadFunction _reader;
+        static LogFunction _logger;
+
         public static void SetFileReader(ReadFunction reader)
         {
+            _reader = reader;
             IntPtr __readerPtr = reader == null ? IntPtr.Zero : Marshal.GetFunctionPointerForDelegate(reader);
             __Internal.SetFileReader(__readerPtr);
         }
 
         public static void SetLogger(LogFunction logger)
         {
+            _logger = logger;
             IntPtr __loggerPtr = logger == null ? IntPtr.Zero : Marshal.GetFunctionPointerForDelegate(logger);
             __Internal.SetLogger(__loggerPtr);
         }

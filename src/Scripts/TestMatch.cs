@@ -479,6 +479,7 @@ public class TestMatch : MonoBehaviour {
 	}
 
 	public void AddDebugInfo(string text) {
+		_debugBox.AddLine (text);
 	}
 
 	public int GetReceiver(int team) {
@@ -497,8 +498,22 @@ public class TestMatch : MonoBehaviour {
 	}
 
 	void DrawDebugInfo () {
-		
-
+		for (int t = 0; t < teamCount; ++t) {
+			if (!_executor.TryGetValue ("receiver_" + t, out _receiver [t])) {
+				_receiver [t] = -1;
+			}
+			_executor.TryGetValue ("receive_target_" + t, out _receiveTar [t]);
+			if (!_executor.TryGetValue ("presser_" + t, out _presser [t])) {
+				_presser [t] = -1;
+			}
+			_executor.TryGetValue ("press_target_" + t, out _pressTar [t]);
+		}
+		if (_showLine) {
+			var poses = _executor.BallFuturePoses (_AiFPS * 2);
+			for (int i = 1; i < poses.Count; ++i) {
+				Debug.DrawLine (poses [i - 1], poses [i], Color.yellow, 1.0f / _AiFPS);
+			}
+		}
 	}
 
 	public KeyValuePair<int, int> GetBallClosestPlayer () {

@@ -4,6 +4,7 @@ using Thrift;
 using Thrift.Collections;
 using Thrift.Protocol;
 using Thrift.Transport;
+using Thrift.Transport.Client;
 using match;
 
 public class TestRemoteMatch : TestMatchExecutor
@@ -24,7 +25,7 @@ public class TestRemoteMatch : TestMatchExecutor
 	{
         try
         {
-            transport = new TBufferedTransport(new TSocket("localhost", 9090), 1024);
+            transport = new TBufferedTransport(new TSocketTransport("localhost", 9090, new TConfiguration()), 1024);
             protocol = new TBinaryProtocol(transport);
             _client = new match.Match.Client(protocol);
 			if(onSetClient != null)
@@ -32,11 +33,11 @@ public class TestRemoteMatch : TestMatchExecutor
 				onSetClient(_client);
 			}
 
-            transport.Open();
+            transport.OpenAsync().GetAwaiter().GetResult();
             
-            _testMatch.workSeed = _client.start(_testMatch.seed, _testMatch.MatchType);
-            _testMatch.teamCount = _client.teamCount();
-            _testMatch.teamPlayerCount = _client.teamPlayerCount();
+            _testMatch.workSeed = _client.start(_testMatch.seed, _testMatch.MatchType).GetAwaiter().GetResult();
+            _testMatch.teamCount = _client.teamCount().GetAwaiter().GetResult();
+            _testMatch.teamPlayerCount = _client.teamPlayerCount().GetAwaiter().GetResult();
 			
             _testMatch.CreateMatch();
         }
@@ -62,7 +63,7 @@ public class TestRemoteMatch : TestMatchExecutor
             for(int p = 0; p < _testMatch.teamPlayerCount; ++p)
             {
                string animname = _testMatch.GetPlayerAnimName(t, p);
-               _client.setPlayerAnimationInfo(t, p, animname, _testMatch.GetPlayerAnimTotalTime(t, p, animname), _testMatch.GetPlayerAnimTime(t, p, animname));
+               _client.setPlayerAnimationInfo(t, p, animname, _testMatch.GetPlayerAnimTotalTime(t, p, animname), _testMatch.GetPlayerAnimTime(t, p, animname)).GetAwaiter().GetResult();
             }
         }
 
@@ -70,7 +71,7 @@ public class TestRemoteMatch : TestMatchExecutor
         var start = System.DateTime.Now.Ticks;
         try
         {
-            detail = _client.peekFrame();
+            detail = _client.peekFrame().GetAwaiter().GetResult();
         }
         catch(TException e)
         {
@@ -96,7 +97,7 @@ public class TestRemoteMatch : TestMatchExecutor
                _testMatch.SetPlayerVelocity(t, p, new float[] { (float)pd.Velocity.X, (float)pd.Velocity.Y, (float)pd.Velocity.Z });
                _testMatch.SetPlayerAnimation(t, p, pd.Anim.Name, (float)pd.Anim.Time, pd.Anim.ForceApplyTime);
 
-               _client.setPlayerAnimationInfo(t, p, pd.Anim.Name, _testMatch.GetPlayerAnimTotalTime(t, p, pd.Anim.Name), _testMatch.GetPlayerAnimTime(t, p, pd.Anim.Name));
+               _client.setPlayerAnimationInfo(t, p, pd.Anim.Name, _testMatch.GetPlayerAnimTotalTime(t, p, pd.Anim.Name), _testMatch.GetPlayerAnimTime(t, p, pd.Anim.Name)).GetAwaiter().GetResult();
                _testMatch.SetPlayerCommand(t, p, pd.Command);
             }
         }
@@ -110,7 +111,7 @@ public class TestRemoteMatch : TestMatchExecutor
             vec.X = vals[0];
             vec.Y = vals[1];
             vec.Z = vals[2];
-            _client.setVector(param, vec);
+            _client.setVector(param, vec).GetAwaiter().GetResult();
         }
     }
 
@@ -118,7 +119,7 @@ public class TestRemoteMatch : TestMatchExecutor
     {
         if(_client != null)
         {
-            _client.setDouble(param, val);
+            _client.setDouble(param, val).GetAwaiter().GetResult();
         }
     }
 
@@ -126,7 +127,7 @@ public class TestRemoteMatch : TestMatchExecutor
     {
         if(_client != null)
         {
-            _client.setInteger(param, val);
+            _client.setInteger(param, val).GetAwaiter().GetResult();
         }
     }
 
@@ -134,7 +135,7 @@ public class TestRemoteMatch : TestMatchExecutor
     {
         if(_client != null)
         {
-            _client.setBoolean(param, val);
+            _client.setBoolean(param, val).GetAwaiter().GetResult();
         }
     }
 
@@ -143,16 +144,31 @@ public class TestRemoteMatch : TestMatchExecutor
         List<Vector3> ret = new List<Vector3>();
         if(_client != null)
         {
-            _client.ballFuturePoses(size).ForEach(p => ret.Add(new Vector3((float)p.X, (float)p.Y, (float)p.Z)));
+            _client.ballFuturePoses(size).GetAwaiter().GetResult().ForEach(p => ret.Add(new Vector3((float)p.X, (float)p.Y, (float)p.Z)));
         }
         return ret;
+    }
+
+    public override bool TryGetValue(string key, out Vector3 vec)
+    {
+        if(_client != null)
+        {
+            match.QueryResult result = _client.tryGetVector(key).GetAwaiter().GetResult();
+            if(result.Ret)
+            {
+                vec = new Vector3((float)result.V.X, (float)result.V.Y, (float)result.V.Z);
+                return true;
+            }
+        }
+        vec = Vector3.zero;
+        return false;
     }
 
     public override bool TryGetValue(string key, bool[] bs)
     {
         if(_client != null)
         {
-            match.QueryResult result = _client.tryGetBooleans(key);
+            match.QueryResult result = _client.tryGetBooleans(key).GetAwaiter().GetResult();
             if(result.Ret)
             {
                 bool[] data = result.Bs.ToArray();
@@ -167,7 +183,7 @@ public class TestRemoteMatch : TestMatchExecutor
     {
         if(_client != null)
         {
-            match.QueryResult result = _client.tryGetInteger(key);
+            match.QueryResult result = _client.tryGetInteger(key).GetAwaiter().GetResult();
             if(result.Ret)
             {
                 v = result.I;
@@ -182,7 +198,7 @@ public class TestRemoteMatch : TestMatchExecutor
     {
         if(_client != null)
         {
-            match.QueryResult result = _client.tryGetFloat(key);
+            match.QueryResult result = _client.tryGetFloat(key).GetAwaiter().GetResult();
             if(result.Ret)
             {
                 v = (float)result.D;
@@ -197,7 +213,7 @@ public class TestRemoteMatch : TestMatchExecutor
     {
         if(_client != null)
         {
-            match.QueryResult result = _client.tryGetBoolean(key);
+            match.QueryResult result = _client.tryGetBoolean(key).GetAwaiter().GetResult();
             if(result.Ret)
             {
                 v = result.B;
@@ -212,7 +228,7 @@ public class TestRemoteMatch : TestMatchExecutor
     {
         if(_client != null)
         {
-            _client.backup(id);
+            _client.backup(id).GetAwaiter().GetResult();
         }
     }
 
@@ -220,7 +236,7 @@ public class TestRemoteMatch : TestMatchExecutor
     {
         if(_client != null)
         {
-            _client.restore(id);
+            _client.restore(id).GetAwaiter().GetResult();
         }
     }
     
@@ -228,7 +244,7 @@ public class TestRemoteMatch : TestMatchExecutor
     {
         if(_client != null)
         {
-            match.QueryResult result = _client.getBestScore(team, player);
+            match.QueryResult result = _client.getBestScore(team, player).GetAwaiter().GetResult();
             id = result.I;
             return result.Ret;
         }
@@ -240,7 +256,7 @@ public class TestRemoteMatch : TestMatchExecutor
     {
         if(_client != null)
         {
-            _client.setPlayerPosition(team, player, pos.ToThrift());
+            _client.setPlayerPosition(team, player, pos.ToThrift()).GetAwaiter().GetResult();
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
-using Exceptions;
 using match;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -422,14 +421,55 @@ public class LevelEditor : TestCase
 
     public void Save()
     {
+        TakeMatchPose(_lvlData);
+        File.WriteAllText(GetCurrentLevelName(), JsonUtility.ToJson(_lvlData, true));
     }
 
     public void Load()
     {
+        _lvlData = ScriptableObject.CreateInstance<LevelData>();
+        JsonUtility.FromJsonOverwrite(File.ReadAllText(GetCurrentLevelName()), _lvlData);
+        PlayerPrefs.SetString("levelname", _levels.options[_levels.value].text);
+        UpdateConfig();
     }
 
     public void CreateNewLevel()
     {
+        LevelData data = ScriptableObject.CreateInstance<LevelData>();
+        for(int t = 0; t < 2; ++t)
+        {
+            Team team = new Team { id = t };
+            for(int p = 0; p < _testMatch.teamPlayerCount; ++p)
+            {
+                team.players.Add(new PlayerState { id = p, roleType = RoleType.ROLE_FORMATION });
+            }
+            data.teams.Add(team);
+        }
+        TakeMatchPose(data);
+
+        int id = 1;
+        while(File.Exists(string.Format("Assets/Resources/Levels/Level{0}.asset", id)))
+        {
+            id += 1;
+        }
+        Directory.CreateDirectory("Assets/Resources/Levels");
+        File.WriteAllText(string.Format("Assets/Resources/Levels/Level{0}.asset", id), JsonUtility.ToJson(data, true));
+        InitLevelList();
+    }
+
+    // the ball's and players' current positions and facing
+    void TakeMatchPose(LevelData data)
+    {
+        data.ballPosition = _testMatch.GetBall().position;
+        foreach(var team in data.teams)
+        {
+            foreach(var player in team.players)
+            {
+                Transform trans = _testMatch.GetPlayer(team.id, player.id);
+                player.position = trans.position;
+                player.angle = trans.eulerAngles.y;
+            }
+        }
     }
 
     string GetCurrentLevelName()
@@ -594,6 +634,14 @@ public class LevelEditor : TestCase
 
     public void ResetToFormationPos()
     {
+        foreach(var team in _lvlData.teams)
+        {
+            foreach(var player in team.players)
+            {
+                _tester.TryGetValue(string.Format("formation_{0}_{1}", team.id, player.id), out player.position);
+            }
+        }
+        UpdateConfig();
     }
 
     public void LookAtBall()

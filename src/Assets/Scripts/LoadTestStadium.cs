@@ -1,5 +1,4 @@
 using UnityEngine;
-using Exceptions;
 using UnityEngine.SceneManagement;
 
 public class LoadTestStadium : MonoBehaviour

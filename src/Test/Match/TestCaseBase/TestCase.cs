@@ -3,7 +3,6 @@ using System.Timers;
 using System.Linq;
 using Thrift;
 using Thrift.Transport;
-using MXML;
 using Thrift.Protocol;
 using System.Collections.Generic;
 

@@ -1,0 +1,7 @@
+using System.Runtime.InteropServices;
+
+namespace SoccerMatchAI
+{
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    public delegate void LogFunction(string message);
+}
