@@ -25,7 +25,7 @@ public class TestRemoteMatch : TestMatchExecutor
 	{
         try
         {
-            transport = new TBufferedTransport(new TSocketTransport("localhost", 9090, new TConfiguration()), 1024);
+            transport = new TBufferedTransport(new TSocketTransport("localhost", 9090, false, new TConfiguration()), 1024);
             protocol = new TBinaryProtocol(transport);
             _client = new match.Match.Client(protocol);
 			if(onSetClient != null)
