@@ -29,4 +29,13 @@ public class RemoteMatchTests
             stop.Cancel();
         }
     }
+
+    [Fact]
+    public void RemoteWithNoServerReportsTheFailureAndTheBedGoesOn()
+    {
+        var match = Play.Start("TestMark", "remote", "frames 4");
+        Assert.Contains(UnityHost.Host.Log, line => line.Contains("Connection refused") && line.Contains("TestRemoteMatch.OnEnable"));
+        Play.Run("over", "local", "frames 60");
+        Assert.InRange(match.FrameCount, 29, 31);
+    }
 }
