@@ -212,10 +212,12 @@ namespace Example
                     {
                         var player = info[t, p];
                         var debug = player.GetComponent<PlayerDebugInfo>();
-                        o.AppendFormat("{0} {1} facing {2:F0} anim {3} label \"{4}\"{5}{6}\n", player.name, P(player.position), player.eulerAngles.y,
+                        var line = player.GetComponent<LineRenderer>();
+                        o.AppendFormat("{0} {1} facing {2:F0} anim {3} label \"{4}\"{5}{6}{7}\n", player.name, P(player.position), player.eulerAngles.y,
                             match.GetPlayerAnimName(t, p), player.Find("id" + p).GetComponent<TextMesh>().text,
                             debug.commands != null ? " command " + string.Join(" / ", debug.commands) : "",
-                            player.GetComponent<TrailRenderer>() ? " trail" : "");
+                            player.GetComponent<TrailRenderer>() ? " trail" : "",
+                            line && line.enabled ? " line " + line.startColor + " to " + P(line.GetPosition(1)) : "");
                     }
                 }
                 var animator = info[0, 0].GetComponentInChildren<Animator>();
