@@ -110,19 +110,23 @@ namespace Example
             {
                 points.Add(Screen(Vec(w, i)));
             }
-            TouchFrame(TouchPhase.Began, points[0]);
-            foreach (var p in points)
+            TouchFrame(TouchPhase.Began, points[0], points[0]);
+            for (int i = 0; i < points.Count; i++)
             {
-                TouchFrame(TouchPhase.Moved, p);
+                TouchFrame(TouchPhase.Moved, points[Math.Max(i - 1, 0)], points[i]);
             }
-            TouchFrame(TouchPhase.Ended, points[points.Count - 1]);
+            TouchFrame(TouchPhase.Ended, points[points.Count - 1], points[points.Count - 1]);
         }
 
-        static void TouchFrame(TouchPhase phase, Vector3 screen)
+        static void TouchFrame(TouchPhase phase, Vector3 from, Vector3 screen)
         {
             int frame = Match.FrameCount;
             for (int i = 0; i < 3 && (i == 0 || Match.FrameCount == frame); i++)
             {
+                if (i > 0)
+                {
+                    Host.Touch(phase, from);   // a held phase keeps its move (deltaPosition)
+                }
                 Host.Touch(phase, screen);
                 Host.Step(1);
             }
@@ -249,6 +253,11 @@ namespace Example
                     c is Dropdown ? "[" + string.Join(", ", ((Dropdown)c).options.Select(op => op.text)) + "] value " + ((Dropdown)c).value :
                     c is Slider ? "value " + ((Slider)c).value + " of " + ((Slider)c).maxValue : "isOn " + ((Toggle)c).isOn;
                 o.AppendLine(c.name + " " + text);
+            }
+            var score = GameObject.Find("DisplayScore");
+            if (score)
+            {
+                o.AppendLine("score ball at " + P(score.transform.Find("ball").position));
             }
             foreach (var root in new[] { "ScoreTarget", "ComputeScore" })
             {
