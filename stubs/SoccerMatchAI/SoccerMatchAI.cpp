@@ -329,9 +329,19 @@ double run_speed(int t, int p) {
     return speed > 0 ? speed : DEFAULT_RUN_SPEED;
 }
 
-// formation<t>, formationWith<t>, defenceLine<t>: the team runs to its (new) formation positions;
-// players with a target of their own (ROLE_STAY, ROLE_RUNTO) keep it.
+// The formation positions each team was last laid out at.
+Vec laidOut[TEAMS][PLAYERS];
+
+// formation<t>, formationWith<t>, defenceLine<t>: when that changes the layout, the team runs to its new
+// formation positions; players with a target of their own (ROLE_STAY, ROLE_RUNTO) keep it.
 void relay_team(int t) {
+    bool same = true;
+    for (int p = 0; p < PLAYERS; ++p) {
+        Vec f = formation_position(t, p);
+        same = same && length(f - laidOut[t][p]) < 1e-9;
+        laidOut[t][p] = f;
+    }
+    if (same) return;
     for (int p = 0; p < PLAYERS; ++p) {
         int role = (int)number_or(team_player_key("setRole", t, p), -1);
         if (role == ROLE_STAY || role == ROLE_RUNTO) continue;
@@ -783,7 +793,7 @@ void reset_world() {
     for (int t = 0; t < TEAMS; ++t) {
         for (int p = 0; p < PLAYERS; ++p) {
             Player& pl = world.players[t][p];
-            pl.pos = formation_position(t, p);
+            pl.pos = laidOut[t][p] = formation_position(t, p);
             pl.yaw = t == 0 ? 90 : -90;   // facing the goal the team attacks
             pl.vel = {0, 0, 0};
             pl.running = false;

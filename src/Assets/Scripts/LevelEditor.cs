@@ -445,6 +445,7 @@ public class LevelEditor : TestCase
             }
             data.teams.Add(team);
         }
+        _tester.UpdateFrame(); // the engine's world onto the ball and players (not shown yet at the match start)
         TakeMatchPose(data);
 
         int id = 1;
