@@ -165,6 +165,10 @@ namespace UnityEngine
             }
             hit.m_Distance = tNear;
             hit.m_Point = o + d * tNear;
+            float face = sign > 0 ? hi[axis] : lo[axis]; // the point lies exactly on the face hit
+            if (axis == 0) hit.m_Point.x = face;
+            if (axis == 1) hit.m_Point.y = face;
+            if (axis == 2) hit.m_Point.z = face;
             var normal = Vector3.zero;
             if (axis == 0) normal.x = sign;
             if (axis == 1) normal.y = sign;
