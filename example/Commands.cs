@@ -102,7 +102,7 @@ namespace Example
         }
 
         // touch x y z ...: began at the first point, moved through every point, ended at the last;
-        // each phase lasts until an AI frame has seen it (scripts read touches on AI frames)
+        // each phase lasts one frame, as in Unity, a frame that runs an AI frame (some scripts read touches there)
         static void Touch(string[] w)
         {
             var points = new List<Vector3>();
@@ -120,12 +120,20 @@ namespace Example
 
         static void TouchFrame(TouchPhase phase, Vector3 screen)
         {
-            int frame = Match.FrameCount;
-            for (int i = 0; i < 3 && (i == 0 || Match.FrameCount == frame); i++)
+            for (int i = 0; i < 8 && !AiFrameNext(); i++)
             {
-                Host.Touch(phase, screen);
                 Host.Step(1);
             }
+            Host.Touch(phase, screen);
+            Host.Step(1);
+        }
+
+        // Whether TestMatch runs an AI frame in the next frame (its Update's rule).
+        static bool AiFrameNext()
+        {
+            var m = Match;
+            var timer = (float)typeof(TestMatch).GetField("_timer", Any).GetValue(m);
+            return m.FrameCount < m.startFrame || m.updateMode == TestMatch.UpdateMode.ByFrame || (int)((timer + Time.deltaTime) / (1.0f / m._AiFPS)) > 0;
         }
 
         static MemberInfo Member(string path, out Component target)
@@ -234,6 +242,10 @@ namespace Example
             foreach (var range in match.GetComponentsInChildren<Transform>().Where(c => c.name.StartsWith("slideRange")))
             {
                 o.AppendLine("slideRange at " + P(range.position) + " yaw " + range.eulerAngles.y.ToString("F0", CultureInfo.InvariantCulture));
+            }
+            if (match.GetBall() && match.GetBall().GetComponent<TrailRenderer>())
+            {
+                o.AppendLine("ball trail " + match.GetBall().GetComponent<TrailRenderer>().time + " s");
             }
             var cam = Camera.main;
             o.AppendFormat("camera {0} rotated {1} fov {2}{3}{4}\n", P(cam.transform.position), P(cam.transform.eulerAngles), cam.fieldOfView,
