@@ -189,9 +189,13 @@ namespace Example
                 }
                 foreach (var c in go.GetComponents<Component>())
                 {
-                    if (c.GetType().Name == name)
+                    for (var t = c.GetType(); t != null; t = t.BaseType)
                     {
-                        found.Add(c);
+                        if (t.Name == name)
+                        {
+                            found.Add(c);
+                            break;
+                        }
                     }
                 }
             }
