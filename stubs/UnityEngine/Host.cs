@@ -102,10 +102,5 @@ namespace UnityHost
         {
             get { return Engine.LogLines.ToArray(); }
         }
-
-        public static void ClearLog()
-        {
-            Engine.LogLines.Clear();
-        }
     }
 }

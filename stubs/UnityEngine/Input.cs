@@ -46,7 +46,6 @@ namespace UnityEngine
         static readonly bool[] s_Up = new bool[3];
         static readonly HashSet<KeyCode> s_KeysHeld = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> s_KeysDown = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> s_KeysUp = new HashSet<KeyCode>();
         static readonly Dictionary<string, float> s_Axes = new Dictionary<string, float>();
         static bool s_HasTouch;
         static Touch s_Touch;
@@ -76,11 +75,6 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key)
         {
             return s_KeysDown.Contains(key);
-        }
-
-        public static bool GetKeyUp(KeyCode key)
-        {
-            return s_KeysUp.Contains(key);
         }
 
         // What the host set; 0 by default.
@@ -134,10 +128,7 @@ namespace UnityEngine
 
         internal static void KeyUp(KeyCode key)
         {
-            if (s_KeysHeld.Remove(key))
-            {
-                s_KeysUp.Add(key);
-            }
+            s_KeysHeld.Remove(key);
         }
 
         internal static void SetAxis(string name, float value)
@@ -159,7 +150,6 @@ namespace UnityEngine
             Array.Clear(s_Down, 0, s_Down.Length);
             Array.Clear(s_Up, 0, s_Up.Length);
             s_KeysDown.Clear();
-            s_KeysUp.Clear();
             if (s_HasTouch)
             {
                 if (s_Touch.phase == TouchPhase.Ended || s_Touch.phase == TouchPhase.Canceled)

@@ -89,11 +89,6 @@ namespace UnityEngine
             s_Strings[key] = value;
         }
 
-        public static bool HasKey(string key)
-        {
-            return s_Strings.ContainsKey(key);
-        }
-
         public static void DeleteAll()
         {
             s_Strings.Clear();

@@ -164,11 +164,6 @@ namespace UnityEngine
             Engine.Draw("Sphere", color, center, new Vector3(radius, radius, radius));
         }
 
-        public static void DrawWireSphere(Vector3 center, float radius)
-        {
-            Engine.Draw("WireSphere", color, center, new Vector3(radius, radius, radius));
-        }
-
         public static void DrawCube(Vector3 center, Vector3 size)
         {
             Engine.Draw("Cube", color, center, size);

@@ -52,11 +52,6 @@ namespace UnityEngine.SceneManagement
             get { return m_Data == null ? null : m_Data.path; }
         }
 
-        public bool IsValid()
-        {
-            return m_Data != null;
-        }
-
         public static bool operator ==(Scene lhs, Scene rhs)
         {
             return lhs.m_Data == rhs.m_Data;

@@ -37,12 +37,6 @@ namespace UnityEngine
             set { m_LocalRotation = value; }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return m_LocalRotation.eulerAngles; }
-            set { m_LocalRotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 localScale
         {
             get { return m_LocalScale; }
