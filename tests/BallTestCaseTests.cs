@@ -133,41 +133,39 @@ public class BallTestCaseTests
         Play.NoErrors();
     }
 
-    // TestPass's fixed camera does not show the ball at the centre spot: a wider view (the inspector) lets a touch kick it.
+    // TestPass starts with the ball at rest in front of the goal its fixed camera shows.
     [Fact]
     public void TestPassRightClickPassesToTheClickAndLeftClickPlacesWhileTheBallMoves()
     {
-        var match = Play.Start("TestPass", "local", "frames 10");
+        var match = Play.Start("TestPass", "local", "frames 10", "touch 44 0 -6 47 0 -4 50 0 -2");
         Assert.Equal(new Vector3(42, 10, -20), Camera.main.transform.position);
-        Play.Run("set Camera.fieldOfView 120", "touch 0 0 0 5 0 0.5 10 0 0", "frames 2");
+        Assert.DoesNotContain(match.GetComponentsInChildren<Transform>(), t => t.name.StartsWith("slideRange"));
+        PassesThrough(match, new Vector3(50, 0.11f, -2));
 
-        Play.Run("drag -4 0 12 0 0 8");   // a player: dragged, not a ball placed
-        Play.Near(new Vector3(0, 0, 8), match.GetPlayer(0, 10).position, 0.01f);
-        Assert.False(Engine.TryGetValue("touch_left", out Vector3 none));
-
-        Play.Run("click left 40 0 -5 ctrl");
-        Play.Near(new Vector3(40, 0.01f, -5), GameObject.Find("Mark").transform.position, 0.01f);
-        Play.Run("click right 40 0 2");
-        Play.Near(new Vector3(40, 1.5f, 2), Vec("touch_right"), 0.01f);
+        Play.Run("click left 49 0 -4 ctrl");
+        Play.Near(new Vector3(49, 0.01f, -4), GameObject.Find("Mark").transform.position, 0.01f);
+        Play.Run("click right 48 0 2");
+        Play.Near(new Vector3(48, 1.5f, 2), Vec("touch_right"), 0.01f);
         Assert.True(Bool("highpass"));
         Assert.True(Bool("shoot_pass"));
-        Play.Near(new Vector3(40, 0.01f, -5), Vec("touch_dest"), 0.01f);
-        PassesThrough(match, new Vector3(40, 1.5f, 2));
+        Play.Near(new Vector3(49, 0.01f, -4), Vec("touch_dest"), 0.01f);
+        PassesThrough(match, new Vector3(48, 1.5f, 2));
 
-        Play.Run("click left 30 0 0", "frames 4");
-        Play.Near(new Vector3(30, 0.11f, 0), match.getBallPos(), 0.01f);
+        Play.Run("click left 46 0 -2", "frames 4");
+        Play.Near(new Vector3(46, 0.11f, -2), match.getBallPos(), 0.01f);
         Play.NoErrors();
     }
 
     [Fact]
-    public void TestPassClicksDoNothingWhileBallDestInputWaits()
+    public void TestPassClicksAndAStrokeOffTheGoalDoNothingWhileBallDestInputWaits()
     {
         var match = Play.Start("TestPass", "local", "frames 10");
         Assert.True(match.GetComponent<BallDestInput>().Waitinput);
-        Play.Run("click left 40 0 0", "click left 30 0 -5 ctrl", "click right 40 0 0", "frames 4");
-        Play.Near(new Vector3(0, 0.11f, 0), match.getBallPos(), 0.01f);
+        Play.Run("click left 48 0 -2", "click left 46 0 -5 ctrl", "click right 48 0 0", "touch 44 0 -6 42 0 -3 40 0 0", "frames 4");
+        Play.Near(new Vector3(44, 0.11f, -6), match.getBallPos(), 0.01f);
         Play.Near(new Vector3(51, 0.01f, -3), GameObject.Find("Mark").transform.position, 0.01f);
         Assert.False(Engine.TryGetValue("touch_right", out Vector3 none));
+        Assert.False(Engine.TryGetValue("ball_dest", out none));
         Play.NoErrors();
     }
 

@@ -863,6 +863,8 @@ int match_create(int seed, const char* type) {
         world.ball.holder = 0;   // the test player (0, 0)
         world.ball.resting = false;
         sync_held_ball(world, false);
+    } else if (matchType == "TestPass") {
+        place_ball({44, BALL_RADIUS, -6});   // free, at rest, in front of the goal TestPass's fixed camera shows
     }
     return seed;
 }
