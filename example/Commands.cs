@@ -36,7 +36,7 @@ namespace Example
                 case "touch": Touch(w); break;
                 case "set": output.AppendLine(Set(w[1], string.Join(" ", w.Skip(2)))); break;
                 case "call": Call(w[1]); break;
-                case "button": TestBed.Find(w[1]).OfType<Button>().First().onClick.Invoke(); break;
+                case "button": Press(w[1]); break;
                 case "print": Print(output); break;
                 default: throw new ArgumentException("unknown command " + w[0]);
             }
@@ -203,6 +203,17 @@ namespace Example
         {
             Component target;
             ((MethodInfo)Member(path, out target)).Invoke(target, null);
+        }
+
+        // button NAME: a click on a UI button, which only a shown one takes
+        static void Press(string name)
+        {
+            var button = TestBed.Find(name).OfType<Button>().First();
+            if (!button.gameObject.activeInHierarchy)
+            {
+                throw new ArgumentException(name + " is not shown");
+            }
+            button.onClick.Invoke();
         }
 
         static string P(Vector3 v) { return v.ToString(); }

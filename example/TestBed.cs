@@ -97,33 +97,35 @@ namespace Example
             formation.AddComponent<DrawFormation>();
 
             // the UI the test cases look up
-            var faceAngle = Make("FaceAngle", null, false);
+            var faceAngle = Make("FaceAngle");
             var faceSlider = faceAngle.AddComponent<Slider>();
             faceSlider.minValue = 0;
             faceSlider.maxValue = 360;
             var faceText = Make("FaceAngleText", faceAngle.transform);
             faceText.AddComponent<Text>();
-            faceText.AddComponent<SliderValueToText>().sliderUI = faceSlider;
+            var faceValueText = faceText.AddComponent<SliderValueToText>();
+            faceValueText.sliderUI = faceSlider;
 
             var debugBox = Make("DebugBox");
             debugBox.AddComponent<Text>();
             var debugInfo = debugBox.AddComponent<DisplayDebugInfo>();
 
             var editorUI = Make("LevelEditorUI", null, false);
-            Make("AnimTimeSlider", editorUI.transform).AddComponent<Slider>();
+            var animTime = Make("AnimTimeSlider", editorUI.transform).AddComponent<Slider>();
             Make("Levels", editorUI.transform).AddComponent<Dropdown>();
-            Make("Roles", editorUI.transform).AddComponent<Dropdown>();
-            Make("RoleMode", editorUI.transform).AddComponent<Toggle>();
-            Make("AnimationMode", editorUI.transform).AddComponent<Toggle>();
-            Make("Animations", editorUI.transform).AddComponent<Dropdown>();
-            Make("PassMode", editorUI.transform).AddComponent<Toggle>();
+            var roles = Make("Roles", editorUI.transform).AddComponent<Dropdown>();
+            var roleMode = Make("RoleMode", editorUI.transform).AddComponent<Toggle>();
+            var animationMode = Make("AnimationMode", editorUI.transform).AddComponent<Toggle>();
+            var animations = Make("Animations", editorUI.transform).AddComponent<Dropdown>();
+            var passMode = Make("PassMode", editorUI.transform).AddComponent<Toggle>();
 
             var scorePanel = Make("ScorePanel", null, false);
             Make("ScoreType", scorePanel.transform).AddComponent<Dropdown>();
-            foreach (var button in new[] { "Score", "Pause", "Resume" })
-            {
-                Make(button, scorePanel.transform).AddComponent<Button>();
-            }
+            Make("Score", scorePanel.transform).AddComponent<Button>();
+            var pause = Make("Pause", scorePanel.transform);
+            var resume = Make("Resume", scorePanel.transform);
+            Host.AddPersistentListener(pause.AddComponent<Button>().onClick, () => { pause.SetActive(false); resume.SetActive(true); });
+            Host.AddPersistentListener(resume.AddComponent<Button>().onClick, () => { resume.SetActive(false); pause.SetActive(true); });
             var score = Make("DisplayScore", null, false);
             Make("ball", score.transform).AddComponent<MeshRenderer>();
             Make("ScoreTarget", score.transform).transform.position = new Vector3(30, 0.1f, 0);
@@ -142,6 +144,8 @@ namespace Example
             var drag = match.AddComponent<DragPlayer>();
             drag._slider = faceAngle;
             drag.enabled = false;
+            Host.AddPersistentListener(faceSlider.onValueChanged, drag.ChangeFaceAngle);
+            Host.AddPersistentListener(faceSlider.onValueChanged, faceValueText.ShowSliderValue);
 
             var compute = Make("ComputeScore").AddComponent<ComputeScore>();
             Field<ComputeScore>(compute, "_match", match);
@@ -151,7 +155,13 @@ namespace Example
             bool editor = testCase == "LevelEditor" || testCase == "TestLevel";
             if (editor)
             {
-                Field<LevelEditor>(match.AddComponent<LevelEditor>(), "_ui", editorUI);
+                var editorCase = Field<LevelEditor>(match.AddComponent<LevelEditor>(), "_ui", editorUI);
+                Host.AddPersistentListener(roleMode.onValueChanged, editorCase.SwitchRoleMode);
+                Host.AddPersistentListener(animationMode.onValueChanged, editorCase.SwitchAnimationMode);
+                Host.AddPersistentListener(passMode.onValueChanged, editorCase.SwitchPassMode);
+                Host.AddPersistentListener(roles.onValueChanged, editorCase.SetRoleType);
+                Host.AddPersistentListener(animations.onValueChanged, editorCase.ChangeAnimation);
+                Host.AddPersistentListener(animTime.onValueChanged, editorCase.ChangeAnimationTime);
                 var level = match.AddComponent<TestLevel>();
                 Field<TestLevel>(level, "ui", matchPanel);
                 Field<TestLevel>(level, "_score", score);

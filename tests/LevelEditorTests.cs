@@ -61,7 +61,7 @@ public class LevelEditorTests : IDisposable
     public void DragMovesAPlayerOrTheBallAndTheSliderTurnsIt()
     {
         var match = Play.Start("LevelEditor", "local", "frames 2", "drag -22 0 -12 -10 0 10", "set FaceAngle.value 45",
-            "call DragPlayer.ChangeFaceAngle", "drag 0 0 0 5 0 5", "frames 2");
+            "drag 0 0 0 5 0 5", "frames 2");
         Play.Near(new Vector3(-10, 0, 10), match.GetPlayer(0, 6).position);
         Assert.Equal(45, match.GetPlayer(0, 6).eulerAngles.y, 1);
         Play.Near(new Vector3(5, 0.11f, 5), match.getBallPos());
@@ -71,9 +71,8 @@ public class LevelEditorTests : IDisposable
     [Fact]
     public void RoleModeGivesRolesAndTargets()
     {
-        var match = Play.Start("LevelEditor", "local", "frames 2", "set RoleMode.isOn true", "call LevelEditor.SwitchRoleMode",
-            "set Roles.value 2", "call LevelEditor.SetRoleType", "drag -22 0 -12 -15 0 -5",
-            "set Roles.value 3", "call LevelEditor.SetRoleType", "drag -22 0 12 -10 0 20", "click left -40 0 12", "drag 0 0 0 10 0 5", "frames 2");
+        var match = Play.Start("LevelEditor", "local", "frames 2", "set RoleMode.isOn true", "set Roles.value 2",
+            "drag -22 0 -12 -15 0 -5", "set Roles.value 3", "drag -22 0 12 -10 0 20", "click left -40 0 12", "drag 0 0 0 10 0 5", "frames 2");
         Assert.Equal(LevelEditor.Mode.EDIT_ROLE_MODE, Editor(match).EditorMode);
         Assert.Equal(RoleType.ROLE_STAY, Level(match, 0, 6).roleType);
         Play.Near(new Vector3(-15, 0, -5), Level(match, 0, 6).target);
@@ -95,15 +94,14 @@ public class LevelEditorTests : IDisposable
     [Fact]
     public void AnimationModeSetsAnAnimationAndItsTime()
     {
-        var match = Play.Start("LevelEditor", "local", "frames 2", "set AnimationMode.isOn true", "call LevelEditor.SwitchAnimationMode",
-            "click left -22 0 -12", "frames 2");
+        var match = Play.Start("LevelEditor", "local", "frames 2", "set AnimationMode.isOn true", "click left -22 0 -12", "frames 2");
         var editor = Editor(match);
         Assert.Equal(0, editor.EditAnimTeam);
         Assert.Equal(6, editor.EditAnimPlayer);
         Play.Near(match.GetPlayer(0, 6).position, Camera.main.transform.position + Camera.main.transform.forward * 15);
 
         int kickout = UI<Dropdown>("Animations").options.FindIndex(o => o.text == "KICKOUT_GK_FAR");
-        Play.Run("set Animations.value " + kickout, "call LevelEditor.ChangeAnimation");
+        Play.Run("set Animations.value " + kickout);
         var slider = UI<Slider>("AnimTimeSlider");
         Assert.Equal(2.266667f, slider.maxValue, 3);
         Assert.Equal(1.133333f - 0.25f, slider.value, 3);
@@ -114,14 +112,14 @@ public class LevelEditorTests : IDisposable
         Assert.True(engine.TryGetValue("setAnimation_0_6", out anim));
         Assert.Equal(kickout - 1, anim);
 
-        Play.Run("set AnimTimeSlider.value 1", "call LevelEditor.ChangeAnimationTime");
+        Play.Run("set AnimTimeSlider.value 1");
         Assert.True(engine.TryGetValue("setAnimationStartTime_0_6", out start));
         Assert.Equal(1f, start, 3);
-        // past the touch time the slider goes back to it and nothing is sent
-        Play.Run("set AnimTimeSlider.value 2", "call LevelEditor.ChangeAnimationTime");
+        // past the touch time the slider goes back to it, and that value is sent
+        Play.Run("set AnimTimeSlider.value 2");
         Assert.Equal(1.133333f, slider.value, 3);
         engine.TryGetValue("setAnimationStartTime_0_6", out start);
-        Assert.Equal(1f, start, 3);
+        Assert.Equal(1.133333f, start, 3);
 
         Play.Run("call LevelEditor.ClearAnimationSelect", "frames 2");
         Assert.Equal(-1, editor.EditAnimTeam);
@@ -133,8 +131,7 @@ public class LevelEditorTests : IDisposable
     [Fact]
     public void PassModeSetsTheBestReceiver()
     {
-        var match = Play.Start("LevelEditor", "local", "frames 2", "set PassMode.isOn true", "call LevelEditor.SwitchPassMode",
-            "drag -22 0 -12 -4 0 12", "frames 2");
+        var match = Play.Start("LevelEditor", "local", "frames 2", "set PassMode.isOn true", "drag -22 0 -12 -4 0 12", "frames 2");
         Assert.Equal(10, Level(match, 0, 6).bestReceiver);
         var dir = new Vector3(18, 0, 24);
         Assert.True(Drawn("Ray", new Vector3(-22, 0, -12), new Vector3(-22, 0, -12) + dir - dir.normalized * 3));
@@ -185,8 +182,8 @@ public class LevelEditorTests : IDisposable
     [Fact]
     public void TestLevelPlaysTheEditorsLevelThenGoesBack()
     {
-        var match = Play.Start("LevelEditor", "local", "frames 2", "set RoleMode.isOn true", "call LevelEditor.SwitchRoleMode",
-            "set Roles.value 3", "call LevelEditor.SetRoleType", "drag -22 0 12 -10 0 20", "over", "set TestLevel.enabled true");
+        var match = Play.Start("LevelEditor", "local", "frames 2", "set RoleMode.isOn true", "set Roles.value 3",
+            "drag -22 0 12 -10 0 20", "over", "set TestLevel.enabled true");
         Assert.False(Editor(match).enabled);
         Play.Run("local", "frames 240");
         Play.Near(new Vector3(-10, 0, 20), match.GetPlayer(0, 7).position);

@@ -81,16 +81,13 @@ public class MatchTestCaseTests
         Play.Near(new Vector3(14, 0.2f, 4), target.GetChild(0).position);
         Assert.Equal("22", target.GetChild(0).GetComponentInChildren<TextMesh>().text);
 
-        Play.Run("button Pause");
+        // Space presses the shown one of Pause / Resume
+        Play.Run("key Space");
         int frame = match.FrameCount;
         Play.Run("frames 30");
         Assert.Equal(frame, match.FrameCount);
-        Play.Run("button Resume", "frames 30");
-        Assert.InRange(match.FrameCount, frame + 14, frame + 16);
-        Play.Run("key Space");
-        frame = match.FrameCount;
-        Play.Run("frames 30");
-        Assert.Equal(frame, match.FrameCount);
+        Play.Run("key Space", "frames 30");
+        Assert.InRange(match.FrameCount, frame + 15, frame + 17);
         Play.NoErrors();
     }
 

@@ -105,8 +105,8 @@ public class PlayerTestCaseTests
         var match = Play.Start("TestTouch", "local", "frames 4");
         var drag = match.GetComponent<DragPlayer>();
         // turning before anything was dragged does nothing
-        Play.Run("call DragPlayer.ChangeFaceAngle", "frames 2");
-        Assert.Null(GameObject.Find("FaceAngle"));
+        Play.Run("set FaceAngle.value 45", "frames 2");
+        Assert.Equal(90, match.GetPlayer(0, 7).eulerAngles.y, 0);
 
         Play.Run("drag -22 0 12 -15 0 5", "frames 2");
         var player = match.GetPlayer(0, 7);
@@ -116,7 +116,7 @@ public class PlayerTestCaseTests
         Assert.Equal("90", GameObject.Find("FaceAngleText").GetComponent<Text>().text);
         Assert.True(match.GetBall().GetComponent<BoxCollider>().enabled);
 
-        Play.Run("set FaceAngle.value 200", "call SliderValueToText.ShowSliderValue", "call DragPlayer.ChangeFaceAngle", "frames 4");
+        Play.Run("set FaceAngle.value 200", "frames 4");
         Assert.Equal(200, player.eulerAngles.y, 0);
         Assert.Equal("200", GameObject.Find("FaceAngleText").GetComponent<Text>().text);
         Play.Near(new Vector3(-15, 0, 5), player.position);

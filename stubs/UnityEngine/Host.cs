@@ -89,6 +89,13 @@ namespace UnityHost
             Engine.Send(c, method);
         }
 
+        // A listener the scene holds (Unity's persistent call): called before those added at run time, and kept
+        // through RemoveAllListeners.
+        public static void AddPersistentListener(UnityEngine.Events.UnityEventBase e, Action call)
+        {
+            e.AddPersistentListener(call);
+        }
+
         // ---- readback ----
 
         // What was drawn in the last frame.

@@ -8,8 +8,28 @@ namespace UnityEngine.Events
 
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
+    // The scene's (persistent) listeners, set by the host (UnityHost.Host.AddPersistentListener), are called first
+    // and stay through RemoveAllListeners.
+    public abstract class UnityEventBase
+    {
+        readonly List<Action> m_PersistentCalls = new List<Action>();
+
+        internal void AddPersistentListener(Action call)
+        {
+            m_PersistentCalls.Add(call);
+        }
+
+        protected void InvokePersistent()
+        {
+            foreach (var call in m_PersistentCalls.ToArray())
+            {
+                call();
+            }
+        }
+    }
+
     [Serializable]
-    public class UnityEvent
+    public class UnityEvent : UnityEventBase
     {
         readonly List<UnityAction> m_Listeners = new List<UnityAction>();
 
@@ -18,6 +38,7 @@ namespace UnityEngine.Events
             m_Listeners.Add(call);
         }
 
+        // Only the listeners added at run time.
         public void RemoveAllListeners()
         {
             m_Listeners.Clear();
@@ -25,10 +46,21 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
+            InvokePersistent();
             foreach (var call in m_Listeners.ToArray())
             {
                 call();
             }
+        }
+    }
+
+    // A widget's value event; the scene's listeners take no argument.
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        public void Invoke(T0 arg0)
+        {
+            InvokePersistent();
         }
     }
 }
@@ -85,17 +117,43 @@ namespace UnityEngine.UI
             set { m_MaxValue = value; this.value = m_Value; }
         }
 
-        // Kept within minValue..maxValue.
+        // Kept within minValue..maxValue; onValueChanged when it changes.
         public float value
         {
             get { return m_Value; }
-            set { m_Value = Math.Max(m_MinValue, Math.Min(m_MaxValue, value)); }
+            set
+            {
+                var v = Math.Max(m_MinValue, Math.Min(m_MaxValue, value));
+                if (v != m_Value)
+                {
+                    m_Value = v;
+                    onValueChanged.Invoke(v);
+                }
+            }
         }
+
+        public Events.UnityEvent<float> onValueChanged { get; } = new Events.UnityEvent<float>();
     }
 
     public class Toggle : MonoBehaviour
     {
-        public bool isOn { get; set; }
+        bool m_IsOn;
+
+        // onValueChanged when it changes.
+        public bool isOn
+        {
+            get { return m_IsOn; }
+            set
+            {
+                if (value != m_IsOn)
+                {
+                    m_IsOn = value;
+                    onValueChanged.Invoke(value);
+                }
+            }
+        }
+
+        public Events.UnityEvent<bool> onValueChanged { get; } = new Events.UnityEvent<bool>();
     }
 
     public class Button : MonoBehaviour
@@ -134,7 +192,8 @@ namespace UnityEngine.UI
             set { m_Options = value ?? new List<OptionData>(); }
         }
 
-        // Kept within 0..options.Count - 1 (unchanged while there is no option), as Unity's Dropdown.
+        // Kept within 0..options.Count - 1 (unchanged while there is no option), as Unity's Dropdown;
+        // onValueChanged when it changes.
         public int value
         {
             get { return m_Value; }
@@ -144,9 +203,16 @@ namespace UnityEngine.UI
                 {
                     return;
                 }
-                m_Value = Math.Max(0, Math.Min(m_Options.Count - 1, value));
+                var v = Math.Max(0, Math.Min(m_Options.Count - 1, value));
+                if (v != m_Value)
+                {
+                    m_Value = v;
+                    onValueChanged.Invoke(v);
+                }
             }
         }
+
+        public Events.UnityEvent<int> onValueChanged { get; } = new Events.UnityEvent<int>();
 
         public void ClearOptions()
         {
