@@ -162,12 +162,12 @@ public class LevelEditorTests : IDisposable
     [Fact]
     public void LoadTakesTheLastEditedLevelOrElseLevel1()
     {
-        Play.Start("LevelEditor", "local", "frames 2", "drag -22 0 -12 -10 0 10", "frames 2", "call LevelEditor.CreateNewLevel");
+        Play.Start("LevelEditor", "local", "frames 2", "drag -22 0 -12 -10 0 10", "frames 2", "call LevelEditor.CreateNewLevel",
+            "set Levels.value 1", "call LevelEditor.Load");
         Assert.Equal(new[] { "Level1", "Level2" }, UI<Dropdown>("Levels").options.Select(o => o.text));
 
-        var match = Play.Start("LevelEditor");
-        PlayerPrefs.SetString("levelname", "Level2");
-        Play.Run("local", "frames 2");
+        // a new run reopens the level last loaded
+        var match = Play.Start("LevelEditor", "local", "frames 2");
         Assert.Equal(1, UI<Dropdown>("Levels").value);
         Play.Near(new Vector3(-10, 0, 10), match.GetPlayer(0, 6).position);
 

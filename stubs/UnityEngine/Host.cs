@@ -18,7 +18,7 @@ namespace UnityHost
             Application.dataPath = path.TrimEnd('/') + "/Assets";
         }
 
-        // Unloads everything (with OnDisable / OnDestroy) and clears input, prefs, logs, drawings,
+        // Unloads everything (with OnDisable / OnDestroy) and clears input, logs, drawings,
         // registered scenes, cached prefabs and Time.
         public static void Reset()
         {

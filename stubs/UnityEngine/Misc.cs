@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace UnityEngine
@@ -68,10 +69,25 @@ namespace UnityEngine
         public static int targetFrameRate { get; set; } = -1;
     }
 
-    // In memory.
+    // Kept in the file PlayerPrefs.txt of the directory the program runs in, a `key<TAB>value` line each, so that
+    // a new run sees what the last one set (Unity keeps them per project).
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, string> s_Strings = new Dictionary<string, string>();
+        const string FileName = "PlayerPrefs.txt";
+
+        static Dictionary<string, string> Read()
+        {
+            var prefs = new Dictionary<string, string>();
+            if (File.Exists(FileName))
+            {
+                foreach (var line in File.ReadAllLines(FileName))
+                {
+                    var tab = line.IndexOf('\t');
+                    prefs[line.Substring(0, tab)] = line.Substring(tab + 1);
+                }
+            }
+            return prefs;
+        }
 
         public static string GetString(string key)
         {
@@ -81,17 +97,14 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue)
         {
             string v;
-            return s_Strings.TryGetValue(key, out v) ? v : defaultValue;
+            return Read().TryGetValue(key, out v) ? v : defaultValue;
         }
 
         public static void SetString(string key, string value)
         {
-            s_Strings[key] = value;
-        }
-
-        public static void DeleteAll()
-        {
-            s_Strings.Clear();
+            var prefs = Read();
+            prefs[key] = value;
+            File.WriteAllLines(FileName, prefs.Select(p => p.Key + "\t" + p.Value));
         }
     }
 

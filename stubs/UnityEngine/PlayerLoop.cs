@@ -389,7 +389,6 @@ namespace UnityEngine
             SceneManager.ResetAll();
             Resources.ResetCache();
             Input.ResetAll();
-            PlayerPrefs.DeleteAll();
             Time.frameCount = 0;
             Time.time = 0f;
         }
