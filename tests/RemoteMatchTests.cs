@@ -1,3 +1,4 @@
+using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
@@ -12,7 +13,8 @@ public class RemoteMatchTests
         using (var stop = new CancellationTokenSource())
         {
             var server = Task.Run(() => MatchServer.Program.Create().ServeAsync(stop.Token));
-            Thread.Sleep(500);
+            WaitForServer();
+            Assert.Null(server.Exception);
             var match = Play.Start("TestMark", "remote", "frames 60", "click 0 -40 0 5", "frames 300");
             Assert.InRange(match.FrameCount, 180, 183);
             Play.Near(new Vector3(-40, 0, 5), match.GetPlayer(0, 0).position);
@@ -27,6 +29,22 @@ public class RemoteMatchTests
             Assert.False(remote.enabled);
             Play.NoErrors();
             stop.Cancel();
+        }
+    }
+
+    // The server listens once its task has run; a slow machine needs more than a fixed pause.
+    static void WaitForServer()
+    {
+        for (int i = 0; ; i++)
+        {
+            try
+            {
+                using (new TcpClient("localhost", MatchServer.Program.Port)) return;
+            }
+            catch (SocketException) when (i < 100)
+            {
+                Thread.Sleep(100);
+            }
         }
     }
 
