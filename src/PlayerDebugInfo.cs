@@ -75,7 +75,7 @@ public class PlayerDebugInfo : MonoBehaviour
             tm3D.color = isSelectedPlayer ? Color.white :
                 this._teamId == 0 ? Color.red : Color.blue;
 
-            if (_editor.EditorMode == LevelEditor.Mode.EDIT_ROLE_MODE && !_formation.ForamtionView)
+            if (_editor.EditorMode == LevelEditor.Mode.EDIT_ROLE_MODE && !(_formation && _formation.ForamtionView))
             {
                 tm3D.text = string.Format("{0} {1}", _playerID, _editor.GetRoleText(_teamId, _playerID));
             }
@@ -155,7 +155,7 @@ public class PlayerDebugInfo : MonoBehaviour
         score = new GameObject();
         score.name = string.Format("score{0}", id);
         score.transform.parent = this.transform;
-        score.transform.rotation.SetLookRotation(Vector3.up);
+        score.transform.rotation = Quaternion.LookRotation(Vector3.up);
         var tm3D_score = score.AddComponent<TextMesh>();
 
         tm3D_score.anchor = TextAnchor.MiddleCenter;
@@ -212,7 +212,7 @@ public class PlayerDebugInfo : MonoBehaviour
 
             Gizmos.color = isSelectedPlayer ? Color.white : CubeColor;
 
-            if (!_formation.ForamtionView)
+            if (!(_formation && _formation.ForamtionView))
             {
                 Gizmos.DrawSphere(this.transform.position + Vector3.down, 2);
             }
@@ -236,7 +236,7 @@ public class PlayerDebugInfo : MonoBehaviour
                 }
             }
 
-            if (isSelectedPlayer)
+            if (isSelectedPlayer && _formation)
             {
                 Gizmos.color = _teamId == 0 ? new Color(1, 0, 0, 0.7f) : new Color(0, 0, 1, 0.7f);
                 Vector3 target = _formation.GetFormation(_teamId, _playerID);

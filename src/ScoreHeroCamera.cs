@@ -27,7 +27,7 @@ public class ScoreHeroCamera : MonoBehaviour
         _testMatch = GameObject.Find("Match").GetComponent<TestMatch>();
         ballDestInput = _testMatch.GetComponent<BallDestInput>();
         ballDestInput.OnSlideCamera += OnSlideCamera;
-        ballDestInput.OnInputBallKick += () => { _autoMoving = true; };
+        ballDestInput.OnInputBallKick += OnInputBallKick;
         this._autoMoving = true;
         this._resetInitialPosition = true;
     }
@@ -35,6 +35,13 @@ public class ScoreHeroCamera : MonoBehaviour
     void OnDisable()
     {
         GetComponent<Camera>().fieldOfView = oldfov;
+        ballDestInput.OnSlideCamera -= OnSlideCamera;
+        ballDestInput.OnInputBallKick -= OnInputBallKick;
+    }
+
+    void OnInputBallKick()
+    {
+        _autoMoving = true;
     }
 
     void LateUpdate()

@@ -249,6 +249,10 @@ public class BallTestCaseTests
         Assert.Equal(22, match.GetComponent<TestBallSetting>()._speed, 3);   // 12 m from goal
         Assert.Equal(22, Float("ball_speed"), 3);
 
+        // a collider at the scene's root on the way to the ground is passed over
+        var post = new GameObject("post");
+        post.transform.position = new Vector3(45, 0.5f, 0);
+        post.AddComponent<BoxCollider>();
         Play.Run("click left 47 0 0");
         Assert.Equal(20, match.GetComponent<TestBallSetting>()._speed, 3);   // nearer than 10 m counts as 10
 

@@ -92,6 +92,16 @@ public class LevelEditorTests : IDisposable
     }
 
     [Fact]
+    public void RoleModeWithoutAFormationObjectShowsTheRoles()
+    {
+        var match = Play.Start("LevelEditor", "set Formation.tag Untagged", "local", "frames 2", "set RoleMode.isOn true",
+            "drag -22 0 -12 -15 0 -5", "frames 2");
+        Assert.Equal("5 Formation", match.GetPlayer(0, 5).Find("id5").GetComponent<TextMesh>().text);
+        Assert.Equal(22, Host.Drawn.Count(d => d.Kind == "Sphere"));
+        Play.NoErrors();
+    }
+
+    [Fact]
     public void AnimationModeSetsAnAnimationAndItsTime()
     {
         var match = Play.Start("LevelEditor", "local", "frames 2", "set AnimationMode.isOn true", "click left -22 0 -12", "frames 2");

@@ -30,6 +30,11 @@ public class LocalMatchTests
         Play.Near(new Vector3(-4, 0, 12), match.GetPlayer(0, 10).position);
         Play.Near(new Vector3(40, 0, 24), match.GetPlayer(1, 1).position);
         Assert.Equal("move_blend_l", match.GetPlayerAnimName(1, 5));
+        // an animation the engine gives at a time is shown at that time
+        match.SetPlayerAnimation(1, 5, "kickout_gk_far", 0.5f, false);
+        Assert.Equal(0.5f, match.GetPlayerAnimTime(1, 5, "kickout_gk_far"), 3);
+        match.SetPlayerAnimation(1, 6, "move_hold_ball_blend", 0.5f, false);
+        Assert.Equal(0.5f, match.GetPlayerAnimTime(1, 6, "move_hold_ball_blend"), 3);
         Assert.Equal(22, match.GetComponentsInChildren<PlayerDebugInfo>().Length);
         Play.NoErrors();
     }

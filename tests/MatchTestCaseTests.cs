@@ -134,7 +134,9 @@ public class MatchTestCaseTests
             Assert.Equal(new[] { true, true }, SlideRanges(match));
         }
 
-        // a stroke far from the ball, right to left on screen: the camera swings about the ball
+        // a stroke far from the ball, right to left on screen: the camera swings about the ball, once also after
+        // manual control went off and on again
+        Play.Run("set TestKickoff.manualControl false", "frames 2", "set TestKickoff.manualControl true", "frames 120");
         Play.Run("touch 20 0 5 20 0 0 20 0 -5", "frames 10");
         Assert.False(Engine(match).TryGetValue("ball_dest", out dest));
         Assert.InRange(Camera.main.transform.eulerAngles.y, 70, 80);

@@ -148,7 +148,7 @@ public class TestMatch : MonoBehaviour {
 		} else if (!info.blendTree) {
 			float transitionDurationNormalized = 0.05f;
 			float crossFadeDuration = Mathf.Min(info.length - transitionDurationNormalized, 0.15f);
-			_animators[team, playerid].CrossFadeInFixedTime (animName, crossFadeDuration, 0, time);
+			_animators[team, playerid].CrossFadeInFixedTime (animName, crossFadeDuration, 0, 0);
 			_animators[team, playerid].Update (time);
 		} else if (_playerDebugInfos[team, playerid].animName != animName) {
 			if (_animators[team, playerid].IsInTransition(0)) {
@@ -161,10 +161,10 @@ public class TestMatch : MonoBehaviour {
 					if(animName == "move_blend_l") {
 						_animators[team, playerid].CrossFade(animName, 0.5f, 0, 0.25f);
 					} else {
-						_animators[team, playerid].CrossFadeInFixedTime (animName, 0.15f, 0, time);
+						_animators[team, playerid].CrossFadeInFixedTime (animName, 0.15f, 0, 0);
 					}
 				} else {
-					_animators[team, playerid].CrossFadeInFixedTime (animName, 0.15f, 0, time);
+					_animators[team, playerid].CrossFadeInFixedTime (animName, 0.15f, 0, 0);
 				}
 				_animators[team, playerid].Update(time);
 			}

@@ -651,7 +651,7 @@ public class LevelEditor : TestCase
         ballPos.y = 0;
         for(int t = 0; t < 2; ++t)
         {
-           for(int p = 0; p < 11; ++p)
+           for(int p = 0; p < _testMatch.teamPlayerCount; ++p)
            {
               var player = _testMatch.GetPlayer(t, p);
               Vector3 playerPos = player.position;

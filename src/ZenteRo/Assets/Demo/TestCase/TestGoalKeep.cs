@@ -204,7 +204,7 @@ public class TestGoalKeep : TestCase
             { //touch ground
                 var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                 var hits = Physics.RaycastAll(ray);
-                var result = hits.FirstOrDefault(h => h.transform.parent.name.Equals(groundColliderName));
+                var result = hits.FirstOrDefault(h => h.transform.parent != null && h.transform.parent.name.Equals(groundColliderName));
 
                 if (!result.Equals(default(RaycastHit)))
                 { // mark
