@@ -38,6 +38,7 @@ public class TestLocalMatch : TestMatchExecutor {
 				Thread.Sleep (10);
 			}
 			bytes = www.bytes;
+			www.Dispose();
 		} else {
 			bytes = File.ReadAllBytes(path);
 		}

@@ -121,8 +121,8 @@ namespace UnityEngine
         }
     }
 
-    // Reads file URLs at once.
-    public class WWW
+    // Reads file URLs at once; holds nothing to release.
+    public class WWW : IDisposable
     {
         readonly byte[] m_Bytes = new byte[0];
 
@@ -161,6 +161,10 @@ namespace UnityEngine
         public string text
         {
             get { return Encoding.UTF8.GetString(m_Bytes); }
+        }
+
+        public void Dispose()
+        {
         }
     }
 

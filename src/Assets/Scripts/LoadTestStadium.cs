@@ -9,7 +9,8 @@ public class LoadTestStadium : MonoBehaviour
         if(SceneManager.GetActiveScene().name == "s1") return;
         SceneManager.LoadSceneAsync("Scenes/stadiums/s1");
         string testname = gameObject.scene.path;
-        SceneManager.sceneLoaded += delegate(Scene scene, LoadSceneMode mode) 
+        UnityEngine.Events.UnityAction<Scene, LoadSceneMode> onLoaded = null;
+        SceneManager.sceneLoaded += onLoaded = delegate(Scene scene, LoadSceneMode mode) 
         { 
             if(scene.name == "s1")
             {
@@ -17,6 +18,7 @@ public class LoadTestStadium : MonoBehaviour
             }
             if(scene.name == "test")
             {
+                SceneManager.sceneLoaded -= onLoaded;
                 TestMatch match = GameObject.Find("Match").GetComponent<TestMatch>();
                 match.enabled = true;
                 GameObject mainCamera = GameObject.Find("Main Camera");

@@ -76,7 +76,7 @@ public class BallDestInput : BaseMatchCompo
         if (_clickPlane)
         {
             var childColliders = _clickPlane.GetComponentsInChildren<BoxCollider>();
-            childColliders.Single(c => c.name.Equals("oppGoal")).enabled = false;
+            childColliders.Single(c => c.name.Equals("oppGoal")).enabled = true;
         }
         var testMatch = GetComponent<TestMatch>();
         if (testMatch != null)
@@ -196,6 +196,7 @@ public class BallDestInput : BaseMatchCompo
                     RaycastHit clickhit;
                     clickhit = new RaycastHit();
                     _inputStep = INPUT_STATE.WAITING_INPUT;
+                    _touchTrack.SetActive(false);
                     var bHit = false;
                     var hits = Physics.RaycastAll(Camera.main.ScreenPointToRay(touch.position));
                     if(hits.Length == 0)
@@ -214,8 +215,8 @@ public class BallDestInput : BaseMatchCompo
                     }
                     else
                     {
-                        clickhit = hits.OrderBy(h => h.distance).First(h => !h.transform.name.Contains("ball"));
-                        bHit = true;
+                        clickhit = hits.OrderBy(h => h.distance).FirstOrDefault(h => !h.transform.name.Contains("ball"));
+                        bHit = clickhit.transform != null;
                     }
                     if (bHit)
                     {

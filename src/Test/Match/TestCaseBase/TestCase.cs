@@ -14,8 +14,13 @@ public class TestCase : MonoBehaviour
 
     public void RegisterType(string type)
     {
+        bool registered = _testMatch != null;
         _testMatch = GetComponent<TestMatch>();
         _testMatch.MatchType = type;
+        if (registered)
+        {
+            return;
+        }
         _testMatch.OnMatchTypeChanged += matchType =>
         {
             if (type != matchType)

@@ -69,6 +69,8 @@ public class TestGoalKeep : TestCase
 
     void OnAutoShoot()
     {
+        if (_tester == null)
+            return;
 
         if (goalPlane == null)
             goalPlane = GameObject.Find("goalPlane");
@@ -257,8 +259,8 @@ public class TestGoalKeep : TestCase
                 }
                 else
                 {
-                    result = hits.OrderBy(h => h.distance).First(h => h.transform.name.Contains("ball") == false);
-                    hasResult = true;
+                    result = hits.OrderBy(h => h.distance).FirstOrDefault(h => h.transform.name.Contains("ball") == false);
+                    hasResult = result.transform != null;
                 }
 
                 if (hasResult)
