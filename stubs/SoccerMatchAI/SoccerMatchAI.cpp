@@ -94,7 +94,7 @@ struct Ball {
 
 enum KickKind { KICK_NONE, KICK_THROUGH, KICK_VELOCITY };
 
-// A kick is taken at the next update, so the spin keys sent just after it (BalldestInput sends
+// A kick is taken at the next update, so the spin keys sent just after it (BallDestInput sends
 // ball_dest, then rotate_speed) are used.
 struct Kick {
     KickKind kind;
