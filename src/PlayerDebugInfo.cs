@@ -100,9 +100,9 @@ public class PlayerDebugInfo : MonoBehaviour
         score.transform.position = scorepos;
 
 
-        var isPresser = this._testMatch.GetReceiver(this._teamId) == this._playerID;
-        var isReceiver = this._testMatch.GetPresser(this._teamId) == this._playerID;
-        var onPlayMode = isPresser || isReceiver;
+        var isReceiver = this._testMatch.GetReceiver(this._teamId) == this._playerID;
+        var isPresser = this._testMatch.GetPresser(this._teamId) == this._playerID;
+        var onPlayMode = isReceiver || isPresser;
 
         if (_halo)
         {
@@ -115,15 +115,15 @@ public class PlayerDebugInfo : MonoBehaviour
             if (_line.enabled)
             {
                 _line.SetPosition(0, transform.position);
-                _line.SetPosition(1, isPresser ? _testMatch.GetReceiveTar(this._teamId) :
+                _line.SetPosition(1, isReceiver ? _testMatch.GetReceiveTar(this._teamId) :
                     _testMatch.GetPressTar(this._teamId));
 
-                if (isPresser)
+                if (isReceiver)
                 {
                     _line.startColor = Color.magenta;
                     _line.endColor = Color.magenta;
                 }
-                else if (isReceiver)
+                else if (isPresser)
                 {
                     _line.startColor = Color.red;
                     _line.endColor = Color.red;

@@ -189,13 +189,13 @@ public class TestMatch : MonoBehaviour {
 		_playerDebugInfos [team, playerid].animName = animName;
 
 		if (_players [team, playerid] == _capturer) {
-			Vector3 dummBallLocal = _capturer.FindInChildren ("Dummy_ball").position;
+			Vector3 dummyBallPos = _capturer.FindInChildren ("Dummy_ball").position;
 			if (info.mirror) {
-				var ballCapturerLocalPos = Quaternion.Inverse (_capturer.rotation) * (dummBallLocal - _capturer.position);
+				var ballCapturerLocalPos = Quaternion.Inverse (_capturer.rotation) * (dummyBallPos - _capturer.position);
 				ballCapturerLocalPos.x = -ballCapturerLocalPos.x;
 				_ball.position = _capturer.position + _capturer.rotation * ballCapturerLocalPos;
 			} else {
-				_ball.position = dummBallLocal;
+				_ball.position = dummyBallPos;
 			}
 		}
 	}

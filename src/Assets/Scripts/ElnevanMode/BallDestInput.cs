@@ -109,8 +109,8 @@ public class BallDestInput : BaseMatchCompo
                 _inputStep = INPUT_STATE.WAITING_INPUT;
                 _tester.Backup(LAST_INPUT_BACKUP);
             }
-            bool successed = false;
-            if(_tester.TryGetValue("failed", out successed) && successed)
+            bool failed = false;
+            if(_tester.TryGetValue("failed", out failed) && failed)
             {
                 _delayRestore = 2;
                 if (OnRestoreLastInput != null)

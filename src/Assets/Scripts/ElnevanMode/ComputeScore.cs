@@ -21,7 +21,7 @@ public class ComputeScore : MonoBehaviour
     public void ComputeScoreAroundPlayer()
     {
         var _testMatch = _match.GetComponent<TestMatch>();
-        var _testMatcher = _match.GetComponents<TestMatchExecutor>().First(c => c.enabled);
+        var _tester = _match.GetComponents<TestMatchExecutor>().First(c => c.enabled);
         foreach (Transform child in transform)
         {
             Destroy(child.gameObject);
@@ -41,15 +41,15 @@ public class ComputeScore : MonoBehaviour
                 var testPos = orgPos + new Vector3(i * 0.2f, 0, j * 0.2f);
                 var go = Instantiate(Resources.Load<GameObject>("highscoredot"), transform);
                 go.transform.position = testPos + new Vector3(0, 0.1f, 0);
-                _testMatcher.SetPlayerPosition(team, player, testPos);
+                _tester.SetPlayerPosition(team, player, testPos);
                 int labelScore;
-                if (_testMatcher.GetBestScore(0, closest, out labelScore))
+                if (_tester.GetBestScore(0, closest, out labelScore))
                 {
                     go.GetComponent<MeshRenderer>().material.color = colors[labelScore];
                 }
             }
         }
-        _testMatcher.SetPlayerPosition(ComputePlayerId / 11, ComputePlayerId % 11, orgPos);
+        _tester.SetPlayerPosition(ComputePlayerId / 11, ComputePlayerId % 11, orgPos);
         for (int i = 0; i < _testMatch.teamPlayerCount; i++)
         {
             Color playerColor = colors[i];

@@ -200,15 +200,15 @@ public class TestBall : TestCase
     {
         if (_tester != null)
         {
-            setPhysicsSetting test = (MatchSetting type, double value) =>
+            setPhysicsSetting setPhysics = (MatchSetting type, double value) =>
             {
                 _tester.SetFloat(type.ToString(), value);
             };
-            test(MatchSetting.PARAM_BALL_CollisionReduceA, CollisionReduceA);
-            test(MatchSetting.PARAM_BALL_CollisionReduceB, CollisionReduceB);
-            test(MatchSetting.PARAM_BALL_AirResistance, AirResistance);
-            test(MatchSetting.PARAM_BALL_BananaRatio, BananaRatio);
-            test(MatchSetting.PARAM_BALL_RollingResistance, RollingResistance);
+            setPhysics(MatchSetting.PARAM_BALL_CollisionReduceA, CollisionReduceA);
+            setPhysics(MatchSetting.PARAM_BALL_CollisionReduceB, CollisionReduceB);
+            setPhysics(MatchSetting.PARAM_BALL_AirResistance, AirResistance);
+            setPhysics(MatchSetting.PARAM_BALL_BananaRatio, BananaRatio);
+            setPhysics(MatchSetting.PARAM_BALL_RollingResistance, RollingResistance);
         }
     }
 
