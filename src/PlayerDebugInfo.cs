@@ -75,7 +75,7 @@ public class PlayerDebugInfo : MonoBehaviour
             tm3D.color = isSelectedPlayer ? Color.white :
                 this._teamId == 0 ? Color.red : Color.blue;
 
-            if (_editor.EditorMode == LevelEditor.Mode.EDIT_ROLE_MODE && !(_formation && _formation.ForamtionView))
+            if (_editor.EditorMode == LevelEditor.Mode.EDIT_ROLE_MODE && !(_formation && _formation.FormationView))
             {
                 tm3D.text = string.Format("{0} {1}", _playerID, _editor.GetRoleText(_teamId, _playerID));
             }
@@ -212,7 +212,7 @@ public class PlayerDebugInfo : MonoBehaviour
 
             Gizmos.color = isSelectedPlayer ? Color.white : CubeColor;
 
-            if (!(_formation && _formation.ForamtionView))
+            if (!(_formation && _formation.FormationView))
             {
                 Gizmos.DrawSphere(this.transform.position + Vector3.down, 2);
             }

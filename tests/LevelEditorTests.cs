@@ -213,7 +213,7 @@ public class LevelEditorTests : IDisposable
     [Fact]
     public void FormationViewDrawsTheFormationAndFollowsItsChange()
     {
-        var match = Play.Start("LevelEditor", "local", "frames 2", "set DrawFormation.ForamtionView true", "frames 2");
+        var match = Play.Start("LevelEditor", "local", "frames 2", "set DrawFormation.FormationView true", "frames 2");
         Assert.Equal(22, Host.Drawn.Count(d => d.Kind == "WireCube"));
         Assert.True(Drawn("WireCube", new Vector3(-22, 0, -24), new Vector3(3, 0.1f, 3)));
         Assert.DoesNotContain(Host.Drawn, d => d.Kind == "Sphere");
@@ -231,7 +231,7 @@ public class LevelEditorTests : IDisposable
         Play.Near(home5, match.GetPlayer(0, 5).position);
 
         // the selected player's line to its formation position
-        Play.Run("set DrawFormation.ForamtionView false", "drag -19 0 -12 0 0 30", "frames 2");
+        Play.Run("set DrawFormation.FormationView false", "drag -19 0 -12 0 0 30", "frames 2");
         Assert.True(Drawn("Line", match.GetPlayer(0, 5).position, home5));
         Play.NoErrors();
     }

@@ -1,10 +1,10 @@
 using System.Linq;
 using UnityEngine;
 
-// On the object tagged Formation: the engine's formation positions, drawn with ForamtionView on.
+// On the object tagged Formation: the engine's formation positions, drawn with FormationView on.
 public class DrawFormation : MonoBehaviour
 {
-    public bool ForamtionView;
+    public bool FormationView;
 
     public Vector3 GetFormation(int team, int player)
     {
@@ -20,7 +20,7 @@ public class DrawFormation : MonoBehaviour
 
     void OnDrawGizmos()
     {
-        if (!ForamtionView)
+        if (!FormationView)
         {
             return;
         }

@@ -31,7 +31,7 @@ public class LevelEditor : TestCase
     float lookSpeedH = 2f;
     float lookSpeedV = 2f;
 
-    Vector3 _camerEulerAngle = new Vector3(45,0,0);
+    Vector3 _cameraEulerAngle = new Vector3(45,0,0);
 
     Transform _camera;
 
@@ -187,10 +187,10 @@ public class LevelEditor : TestCase
                 
                 if(Input.GetMouseButton(1) && !EventSystem.current.IsPointerOverGameObject())
                 {
-                    _camerEulerAngle.y += lookSpeedH * Input.GetAxis("Mouse X");
-                    _camerEulerAngle.x -= lookSpeedV * Input.GetAxis("Mouse Y");
+                    _cameraEulerAngle.y += lookSpeedH * Input.GetAxis("Mouse X");
+                    _cameraEulerAngle.x -= lookSpeedV * Input.GetAxis("Mouse Y");
                 }
-                _camera.eulerAngles = _camerEulerAngle;
+                _camera.eulerAngles = _cameraEulerAngle;
 
                 _camera.position = point - _camera.rotation * Vector3.forward * _animCameraDis;
                 
@@ -574,7 +574,7 @@ public class LevelEditor : TestCase
         SwitchEditorMode();
     }
 
-    string convetAnimIDToName(int id)
+    string convertAnimIDToName(int id)
     {
        return _animations.options[id].text.ToLower();
     }
@@ -591,7 +591,7 @@ public class LevelEditor : TestCase
 
     public void ChangeAnimation()
     {
-        string animName = convetAnimIDToName(_animations.value);
+        string animName = convertAnimIDToName(_animations.value);
         var player = _lvlData.teams[EditAnimTeam].players[EditAnimPlayer];
         player.animation = animName;
 

@@ -36,7 +36,7 @@ public class TestBall : TestCase
     GameObject _touchTrack;
     bool slide = false;
 
-    List<Vector2> getstures = new List<Vector2>();
+    List<Vector2> gestures = new List<Vector2>();
 
     [Header("物理参数实时生效")]
     [SerializeField]
@@ -91,7 +91,7 @@ public class TestBall : TestCase
             {
                 if (Input.GetTouch(0).phase == TouchPhase.Began)
                 {
-                    getstures.Clear();
+                    gestures.Clear();
                     slide = true;
                     _touchTrack.SetActive(true);
                 }
@@ -101,16 +101,16 @@ public class TestBall : TestCase
                 if (Input.GetTouch(0).phase == TouchPhase.Ended)
                 {
                     _touchTrack.SetActive(false);
-                    if (getstures.Count < 3)
+                    if (gestures.Count < 3)
                     {
                         return;
                     }
                     RaycastHit begin, end;
-                    var p1 = Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(getstures.First().x, getstures.First().y)), out begin);
-                    var p2 = Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(getstures.Last().x, getstures.Last().y)), out end);
+                    var p1 = Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(gestures.First().x, gestures.First().y)), out begin);
+                    var p2 = Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(gestures.Last().x, gestures.Last().y)), out end);
                     if (p1 && p2)
                     {
-                        var angle = BallDestInput.GetArcNormalizedAngle(getstures);
+                        var angle = BallDestInput.GetArcNormalizedAngle(gestures);
                         Debug.Log("angle:" + angle);
                         _tester.SetVector("shoot_speed", _shootSpeed.x, _shootSpeed.y, _shootSpeed.z);
                         _tester.SetVector("rotate_axis", _rotateAxis.x, _rotateAxis.y, _rotateAxis.z);
@@ -127,16 +127,16 @@ public class TestBall : TestCase
             {
                 if (Input.GetTouch(0).phase == TouchPhase.Moved)
                 {
-                    if (getstures.Count == 0)
+                    if (gestures.Count == 0)
                     {
-                        getstures.Add(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
+                        gestures.Add(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
                     }
                     else
                     {
                         var t = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-                        if (!getstures.Last().Equals(t))
+                        if (!gestures.Last().Equals(t))
                         {
-                            getstures.Add(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
+                            gestures.Add(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
                         }
                     }
                 }
