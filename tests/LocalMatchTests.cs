@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityHost;
 using Xunit;
 
-// The main job: a match through the engine, shown by TestMatch.
+// A match through the engine, shown by TestMatch.
 public class LocalMatchTests
 {
     [Fact]

@@ -358,7 +358,7 @@ public class AnimationInfo
 	public bool mirror;
 	public bool blendTree;
 	public float length;
-	public AnimationInfo.EANIMATION animID;
+	public EANIMATION animID;
 	public float touchTime;
 
 	public static readonly Dictionary<string, AnimationInfo> Table = new Dictionary<string, AnimationInfo>

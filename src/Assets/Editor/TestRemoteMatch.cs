@@ -68,7 +68,6 @@ public class TestRemoteMatch : TestMatchExecutor
         }
 
         FrameDetail detail = null;
-        var start = System.DateTime.Now.Ticks;
         try
         {
             detail = _client.peekFrame().GetAwaiter().GetResult();

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-[System.SerializableAttribute]
+[System.Serializable]
 public class Formation
 {
     public enum FormationCode
@@ -46,7 +46,7 @@ public class Formation
     public int Code{ get { return CODES[(int)formation]; }}
 }
 
-[System.SerializableAttribute]
+[System.Serializable]
 public class Tactics
 {
     public int formationWidth = 0;
@@ -54,7 +54,7 @@ public class Tactics
     public Formation formation = new Formation();
 }
 
-[System.SerializableAttribute]
+[System.Serializable]
 public class Team
 {
     public int id;
@@ -62,7 +62,7 @@ public class Team
     public List<PlayerState> players = new List<PlayerState>();
 }
 
-[System.SerializableAttribute]
+[System.Serializable]
 public class PlayerState
 {
     public enum Command
@@ -81,13 +81,13 @@ public class PlayerState
     public float animStartTime;
     public float speed = 0f;
     public float moveTime = 0f;
-    [RangeAttribute(-1,10)]
+    [Range(-1,10)]
     public int bestReceiver = -1;
     public bool holdBall;
     public Command command;
 };
 
-[System.SerializableAttribute]
+[System.Serializable]
 public class LevelData : ScriptableObject
 {  
     public MatchState matchState;

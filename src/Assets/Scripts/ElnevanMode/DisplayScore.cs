@@ -52,9 +52,7 @@ public class DisplayScore : MonoBehaviour
                         break;
                     var dot = Instantiate(Resources.Load<GameObject>("ScorePoint"), targetRoot);
                     dot.transform.position = center +  new Vector3(i,0.1f,j);
-                    var textmeshes = dot.GetComponentsInChildren<TextMesh>();
-                    var v = textmeshes[0];
-                    v.text = ((int)score).ToString();
+                    dot.GetComponentsInChildren<TextMesh>()[0].text = ((int)score).ToString();
                 }
             }
         }

@@ -48,8 +48,7 @@ public class DragPlayer : BaseMatchCompo
             selectteam = -1;
             _slider.SetActive(true);
             var slider = _slider.GetComponent<Slider>();
-            var rogt = clickplayer.GetComponent<Transform>();
-            slider.value = rogt.rotation.eulerAngles.y;
+            slider.value = clickplayer.rotation.eulerAngles.y;
         }
     }
 

@@ -13,11 +13,6 @@ public class TestTouch : TestCase
 
     private float oldFOV;
 
-    public TestTouch()
-    {
-        
-    }
-
     void OnEnable()
     {
         RegisterType("TestTouch");

@@ -343,10 +343,9 @@ public class TestGoalKeep : TestCase
     {
         base.OnMatchStart();
 
-        var ballTestor = this.enableComponent<TestBallSetting>();
-        ballTestor._usePass = false;
-        ballTestor._speed = 20;
-        testBallSetting = ballTestor;
+        testBallSetting = this.enableComponent<TestBallSetting>();
+        testBallSetting._usePass = false;
+        testBallSetting._speed = 20;
 
         //捕获ball位置
 
