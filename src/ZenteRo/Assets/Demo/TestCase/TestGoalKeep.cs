@@ -226,7 +226,7 @@ public class TestGoalKeep : TestCase
                         var backpos = pos + toward * km;
 
                         pos.y = 3;
-                        backpos.y = pos.y + Mathf.Tan(0.2617994f) * km;
+                        backpos.y = pos.y + Mathf.Tan(15 * Mathf.Deg2Rad) * km;
                         Camera.main.transform.position = backpos;
                         Camera.main.transform.LookAt(pos);
 
